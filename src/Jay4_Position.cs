@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class Jay4_Position : MonoBehaviour
+{
+
+    public static int JAYPOS;
+    public GameObject locked;
+    public GameObject Moneylocked;
+    public static int JAY_GOKU_BUY;
+
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+        JAY_GOKU_BUY = PlayerPrefs.GetInt("JAY_GOKU_BUY");
+
+        // Exact compare; the piece must land precisely on x 0. Steps of 25 from the start layout
+        // make that possible.
+        if (transform.position.x == 0)
+        {
+            JAYPOS = 4;
+            PlayerPrefs.SetInt("JAYPOS", JAYPOS);
+
+            // Not owned shows the lock and price. When owned, the price overlay goes to y -331
+            // instead of -500.
+            if (JAY_GOKU_BUY <= 0)
+            {
+                locked.transform.localPosition = new Vector3(200f, -191f, 0);
+                Moneylocked.transform.localPosition = new Vector3(00, 94, 0);
+            }
+            else
+            {
+                locked.transform.localPosition = new Vector3(125, -500, 0);
+                Moneylocked.transform.localPosition = new Vector3(125, -331, 0);
+            }
+
+        }
+    }
+
+
+
+
+}
