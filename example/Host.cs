@@ -212,6 +212,7 @@ public static class Host
             Label("Multipler").AddComponent<MultiplerText>();
         }
         Obj("PauseMenu").AddComponent<PauseMenu>().stopMOVE = Obj("StopMenu").Hidden();
+        Label("TapHint", "Tap to play").AddComponent<PauseDestroy>();
 
         var coinFx = Obj("CoinFX");
         coinFx.AddComponent<ParticleSystem>();
@@ -230,7 +231,7 @@ public static class Host
 
         Obj("StartRoad", null, "Road").At(0, -0.5f, 20).Sized(3, 1, 60).Box(false);
         var spawner = Obj("Instatiate_JAY").AddComponent<Instatiate_JAY>();
-        spawner.SpawnPoint = Obj("SpawnPoint").At(0, 0.2f, 0).transform;
+        spawner.SpawnPoint = Obj("SpawnPoint").At(0, 0.05f, 0).transform;
         spawner.JAY1 = Player("JAY1");
         spawner.JAY2 = Player("JAY2");
         spawner.JAY3 = Player("JAY3");
@@ -251,7 +252,9 @@ public static class Host
     /// <summary>A character: its controller with the parts that the controller reads.</summary>
     static GameObject Player(string name)
     {
-        var player = Obj(name, null, "Player").Sized(0.4f, 0.4f, 0.4f).Box(false);
+        // The pivot is at the feet: the box stands on it, so a ray cast from the pivot leaves it.
+        var player = Obj(name, null, "Player").Box(false);
+        player.GetComponent<Collider>().center = new Vector3(0, 0.45f, 0);
         player.AddComponent<Rigidbody>();
         player.AddComponent<Animator>();
         var audioM = player.AddComponent<AudioSource>();

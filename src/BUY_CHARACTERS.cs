@@ -22,13 +22,18 @@ public class BUY_CHARACTERS : MonoBehaviour
     }
 
     /// <summary>
-    /// BUY uses the balance and slot read on the last frame.
+    /// BUY uses the balance, slot and bought flags read on the last frame.
     /// </summary>
     void Update()
     {
         Soldi = PlayerPrefs.GetInt("Money");
 
         JAYPOS = PlayerPrefs.GetInt("JAYPOS");
+        JAY_RED_BUY = PlayerPrefs.GetInt("JAY_RED_BUY");
+        JAY_YELLOW_BUY = PlayerPrefs.GetInt("JAY_YELLOW_BUY");
+        JAY_GOKU_BUY = PlayerPrefs.GetInt("JAY_GOKU_BUY");
+        JAY_HEIS_BUY = PlayerPrefs.GetInt("JAY_HEIS_BUY");
+        JAY_JAYNE_BUY = PlayerPrefs.GetInt("JAY_JAYNE_BUY");
 
         
     }

@@ -9,9 +9,11 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool isTrigger;
+        /// <summary>The box's middle, from the object's position; its size is the localScale.</summary>
+        public Vector3 center;
 
-        internal Vector3 Min => transform.position - transform.localScale / 2;
-        internal Vector3 Max => transform.position + transform.localScale / 2;
+        internal Vector3 Min => transform.position + center - transform.localScale / 2;
+        internal Vector3 Max => transform.position + center + transform.localScale / 2;
         internal Rigidbody Body => GetComponent<Rigidbody>();
     }
 
@@ -73,7 +75,7 @@ namespace UnityEngine
                     {
                         // Only a body coming from above is stopped: it is set on the box's top.
                         float bottom = own.Min.y, top = solid.Max.y;
-                        if (bottom < solid.transform.position.y) continue;
+                        if (bottom < (solid.Min.y + top) / 2) continue;
                         body.transform.position += new Vector3(0, top - bottom, 0);
                         if (body.velocity.y < 0) body.velocity = new Vector3(body.velocity.x, 0, body.velocity.z);
                     }
