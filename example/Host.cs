@@ -19,7 +19,13 @@ public static class Host
 
     public static void Main(string[] args)
     {
-        Start(args.Length > 0 ? args[0] : "CharacterController");
+        string choice = args.Length > 0 ? args[0] : "CharacterController";
+        if (!Controllers.Contains(choice))
+        {
+            Console.Error.WriteLine("controller is one of " + string.Join(", ", Controllers));
+            Environment.Exit(2);
+        }
+        Start(choice);
         Console.WriteLine(Status());
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -33,8 +39,6 @@ public static class Host
 
     public static void Start(string controllerName)
     {
-        if (!Controllers.Contains(controllerName))
-            throw new ArgumentException("controller is one of " + string.Join(", ", Controllers));
         controller = controllerName;
         Engine.Reset();
         Engine.RegisterScene(0, Menu);
@@ -94,7 +98,7 @@ public static class Host
         var parts = target.Split('.');
         var component = Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
             .FirstOrDefault(c => c.GetType().Name == parts[0]);
-        var method = component?.GetType().GetMethod(parts.Length > 1 ? parts[1] : "");
+        var method = component?.GetType().GetMethod(parts.Length > 1 ? parts[1] : "", Type.EmptyTypes);
         if (method == null) return "no such button: " + target;
         object result = method.Invoke(component, null);
         Engine.Frame();

@@ -49,7 +49,7 @@ namespace UnityEngine
     {
         static Dictionary<string, int> values;
 
-        public static string path => Environment.GetEnvironmentVariable("GAME_PREFS") ?? Path.Combine(Path.GetTempPath(), "game-prefs.txt");
+        static string path => Environment.GetEnvironmentVariable("GAME_PREFS") ?? Path.Combine(Path.GetTempPath(), "game-prefs.txt");
 
         static Dictionary<string, int> Values
         {
@@ -73,15 +73,11 @@ namespace UnityEngine
         public static void Reload() => values = null;
     }
 
+    /// <summary>Errors go to standard error; plain messages are dropped.</summary>
     public static class Debug
     {
-        public static readonly List<string> messages = new List<string>();
-        public static void Log(object message) => messages.Add(message.ToString());
-        public static void LogError(object message)
-        {
-            messages.Add("Error: " + message);
-            Console.Error.WriteLine(message);
-        }
+        public static void Log(object message) { }
+        public static void LogError(object message) => Console.Error.WriteLine(message);
         public static void DrawRay(Vector3 start, Vector3 direction, Color color) { }
     }
 
@@ -121,14 +117,12 @@ namespace UnityEngine
         public void ResetTrigger(int id) => triggers.Remove(names[id]);
         public void SetFloat(string name, float value) => floats[name] = value;
         public bool IsSet(string trigger) => triggers.Contains(trigger);
-        public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0;
     }
 
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
-        public int plays { get; private set; }
-        public void Play() { isPlaying = true; plays++; }
+        public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
     }
 
@@ -149,12 +143,7 @@ namespace UnityEngine
 
     public class LocalUser
     {
-        public bool authenticated { get; private set; }
-        public void Authenticate(Action<bool> callback)
-        {
-            authenticated = true;
-            callback(true);
-        }
+        public void Authenticate(Action<bool> callback) => callback(true);
     }
 }
 
