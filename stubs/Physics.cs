@@ -64,14 +64,15 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             var colliders = Colliders();
-            foreach (var body in colliders.Select(c => c.Body).Where(b => b != null && !b.isKinematic).Distinct())
+            var bodyOf = colliders.ToDictionary(c => c, c => c.Body);
+            foreach (var body in bodyOf.Values.Where(b => b != null && !b.isKinematic).Distinct())
             {
                 if (body.useGravity) body.velocity += gravity * dt;
                 body.velocity += body.force * dt;
                 body.force = Vector3.zero;
                 body.transform.position += body.velocity * dt;
                 foreach (var own in body.GetComponents<Collider>().Where(c => !c.isTrigger))
-                    foreach (var solid in colliders.Where(c => !c.isTrigger && c.Body == null && Overlap(own, c, 0)))
+                    foreach (var solid in colliders.Where(c => !c.isTrigger && bodyOf[c] == null && Overlap(own, c, 0)))
                     {
                         // Only a body coming from above is stopped: it is set on the box's top.
                         float bottom = own.Min.y, top = solid.Max.y;
@@ -86,7 +87,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    Rigidbody ra = a.Body, rb = b.Body;
+                    Rigidbody ra = bodyOf[a], rb = bodyOf[b];
                     if (ra == null && rb == null || ra == rb) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     bool solid = !trigger && (ra != null && !ra.isKinematic || rb != null && !rb.isKinematic);
@@ -123,7 +124,8 @@ namespace UnityEngine
             {
                 float near = 0, far = float.MaxValue;
                 float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-                float[] lo = { c.Min.x, c.Min.y, c.Min.z }, hi = { c.Max.x, c.Max.y, c.Max.z };
+                Vector3 min = c.Min, max = c.Max;
+                float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
                 bool inside = true, miss = false;
                 for (int k = 0; k < 3 && !miss; k++)
                 {

@@ -41,7 +41,6 @@ namespace UnityEngine
             down = up = false;
             key = null;
             current = new Touch[0];
-            if (Time.frameCount == 0) held = false;
         }
     }
 
