@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -100,7 +101,11 @@ public static class Host
             .FirstOrDefault(c => c.GetType().Name == parts[0]);
         var method = component?.GetType().GetMethod(parts.Length > 1 ? parts[1] : "", Type.EmptyTypes);
         if (method == null) return "no such button: " + target;
-        object result = method.Invoke(component, null);
+        // A button acts inside a frame, after its Start calls; an exception is logged and the game goes on.
+        Engine.RunStarts();
+        object result = null;
+        try { result = method.Invoke(component, null); }
+        catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
         Engine.Frame();
         return (result == null ? "" : result + " ") + Status();
     }
@@ -122,6 +127,10 @@ public static class Host
         {
             text.Append("  ").Append(go.name).Append(go.tag == "Untagged" ? "" : " [" + go.tag + "]").Append(' ').Append(go.transform.position);
             var label = go.GetComponent<Text>();
+            var bar = go.GetComponent<Scrollbar>();
+            var image = go.GetComponent<Image>();
+            text.Append(bar == null ? "" : string.Format(CultureInfo.InvariantCulture, " size {0:0.##}", bar.size));
+            text.Append(image == null ? "" : " " + image.color);
             text.AppendLine(label == null ? "" : " \"" + label.text + "\"");
         }
         return text.Append("prefs ").AppendJoin(' ', PlayerPrefs.All.Select(p => p.Key + "=" + p.Value)).ToString();
@@ -232,8 +241,12 @@ public static class Host
         Prefab("checkpoint", Obj("Checkpoint", null, "Points").Sized(3, 3, 0.5f).Box(true));
         Prefab("lose", Obj("Lose", null, "Lose").Sized(2, 2, 2).Box(true));
         Prefab("nojump", Obj("NoJump", null, "NoJump").Sized(2, 2, 2).Box(true));
+        var block = Obj("Block").Sized(2, 2, 2).Box(false);
+        block.AddComponent<Distruggi>();
+        Prefab("block", block);
 
-        Obj("StartRoad", null, "Road").At(0, -0.5f, 20).Sized(3, 1, 60).Box(false);
+        var startRoad = Obj("StartRoad", null, "Road").At(0, -0.5f, 20).Sized(3, 1, 60).Box(false);
+        if (stop) startRoad.AddComponent<Road>();
         var spawner = Obj("Instatiate_JAY").AddComponent<Instatiate_JAY>();
         spawner.SpawnPoint = Obj("SpawnPoint").At(0, 0.05f, 0).transform;
         spawner.JAY1 = Player("JAY1");

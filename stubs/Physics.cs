@@ -70,16 +70,21 @@ namespace UnityEngine
                 if (body.useGravity) body.velocity += gravity * dt;
                 body.velocity += body.force * dt;
                 body.force = Vector3.zero;
-                body.transform.position += body.velocity * dt;
-                foreach (var own in body.GetComponents<Collider>().Where(c => !c.isTrigger))
-                    foreach (var solid in colliders.Where(c => !c.isTrigger && bodyOf[c] == null && Overlap(own, c, 0)))
-                    {
-                        // Only a body coming from above is stopped: it is set on the box's top.
-                        float bottom = own.Min.y, top = solid.Max.y;
-                        if (bottom < (solid.Min.y + top) / 2) continue;
-                        body.transform.position += new Vector3(0, top - bottom, 0);
-                        if (body.velocity.y < 0) body.velocity = new Vector3(body.velocity.x, 0, body.velocity.z);
-                    }
+                // A fast body moves in short pieces, so that it can't pass through a box in one step.
+                int pieces = System.Math.Max(1, (int)System.Math.Ceiling(body.velocity.magnitude * dt / 0.2f));
+                for (int k = 0; k < pieces; k++)
+                {
+                    body.transform.position += body.velocity * (dt / pieces);
+                    foreach (var own in body.GetComponents<Collider>().Where(c => !c.isTrigger))
+                        foreach (var solid in colliders.Where(c => !c.isTrigger && bodyOf[c] == null && Overlap(own, c, 0)))
+                        {
+                            // Only a body coming from above is stopped: it is set on the box's top.
+                            float bottom = own.Min.y, top = solid.Max.y;
+                            if (bottom < (solid.Min.y + top) / 2) continue;
+                            body.transform.position += new Vector3(0, top - bottom, 0);
+                            if (body.velocity.y < 0) body.velocity = new Vector3(body.velocity.x, 0, body.velocity.z);
+                        }
+                }
             }
 
             var now = new HashSet<(Collider, Collider)>();

@@ -61,11 +61,11 @@ public class RunTests
         float ground = player.position.y;
         // The first held frame still counts as a landing, so nine of the ten frames drain.
         Game.Do("hold", "frames 9");
-        Assert.Equal(0.64f, JumpBarHandler.scrollbar.size, 2);
         Assert.True(player.position.y > ground + 1);
         Assert.True(thrust.isPlaying);
-        Game.Do("release");
-        Assert.Equal(Color.red, JumpBarHandler.ScrollbarFill.color);
+        string shown = Game.Do("release", "show");
+        Assert.Contains("JumpBar (0, 0, 0) size 0.64", shown);
+        Assert.Contains("Handle (0, 0, 0) RGBA(1, 0, 0, 1)", shown);
         Assert.False(thrust.isPlaying);
         float y = player.position.y;
         Game.Do("hold", "frames 5");

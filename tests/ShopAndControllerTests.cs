@@ -113,10 +113,12 @@ public class ShopAndControllerTests
     {
         Game.Start("STOPpcMOVE");
         PlayerPrefs.SetInt("Soldi", 3);
-        Game.Do("click LoadMMO.open_GAME", "frames 2");
+        // The run begins with the pause button, clicked on the scene's first frame.
+        Game.Do("click LoadMMO.open_GAME", "click PauseMenu.Stop");
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal("3", Game.Text("CountDownText"));
         Assert.Equal("3", Game.Text("Money"));
-        Game.Do("click PauseMenu.Stop", "seconds 3.3");
+        Game.Do("seconds 3.3");
         Assert.Equal(1, Time.timeScale);
         Game.Do("put coin", "frames 2", "put coin", "frames 3");
         Assert.Equal("5", Game.Text("Money"));
@@ -125,13 +127,16 @@ public class ShopAndControllerTests
         Assert.Equal(2, Game.Player.GetComponent<AnotherScriptStop>().Multipler);
         Game.Do("put checkpoint", "frames 2");
         Assert.Equal(2, Game.Pref("CurrentScore"));
-        Game.Do("put road");
-        var road = GameObject.FindGameObjectsWithTag("Road").Last().transform;
-        float z = road.position.z;
+        Assert.StartsWith("put block", Game.Do("put block"));
+        Assert.NotNull(Game.Find("Block(Clone)"));
+        Game.Do("frames 2");
+        Assert.Null(Game.Find("Block(Clone)"));
+        // The start road scrolls away under the player, who falls.
+        var start = Game.Find("StartRoad").transform;
+        float z = start.position.z;
         Game.Do("frames 10");
-        Assert.True(road.position.z < z - 2);
-        Game.Player.transform.position = new Vector3(0, -9, 0);
-        Game.Do("frames 1");
+        Assert.True(start.position.z < z - 2);
+        Game.Do("seconds 4");
         Assert.Equal(2, Engine.scene);
     }
 }
