@@ -72,10 +72,11 @@ namespace UnityEngine
                 body.force = Vector3.zero;
                 // A fast body moves in short pieces, so that it can't pass through a box in one step.
                 int pieces = System.Math.Max(1, (int)System.Math.Ceiling(body.velocity.magnitude * dt / 0.2f));
+                var solidsOwned = body.GetComponents<Collider>().Where(c => !c.isTrigger).ToList();
                 for (int k = 0; k < pieces; k++)
                 {
                     body.transform.position += body.velocity * (dt / pieces);
-                    foreach (var own in body.GetComponents<Collider>().Where(c => !c.isTrigger))
+                    foreach (var own in solidsOwned)
                         foreach (var solid in colliders.Where(c => !c.isTrigger && bodyOf[c] == null && Overlap(own, c, 0)))
                         {
                             // Only a body coming from above is stopped: it is set on the box's top.
