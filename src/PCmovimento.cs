@@ -51,6 +51,8 @@ public class PCmovimento : MonoBehaviour
     /// </summary>
     bool MouseUp = true;
 
+    bool fall;
+
 
     private void OnTriggerEnter(Collider other)
     {
@@ -150,8 +152,10 @@ public class PCmovimento : MonoBehaviour
             }
         }
 
-        if (transform.position.y <= -14f)
+        if (transform.position.y <= -14f && !fall)
         {
+            // The flag keeps a fall from starting GameOver on every later frame.
+            fall = true;
             StartCoroutine(GameOver(0));
            
         }

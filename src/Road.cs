@@ -8,7 +8,7 @@ public class Road : MonoBehaviour {
 
     float MoveTimer;
     public static int Speed;
-    float timeSpeed;
+    static float timeSpeed;
 
     void Start()
     {
@@ -31,14 +31,13 @@ public class Road : MonoBehaviour {
         PlayerPrefs.SetInt("Velocità", Speed);
 
 
-        // timeSpeed keeps the boost for 0.3 seconds after the last held frame.
-        if (timeSpeed <= 0)
+        // timeSpeed, shared by every piece, is when the boost ends: 0.3 seconds after the last held
+        // frame.
+        if (Time.time >= timeSpeed)
         {
             Speed = 15;
 
         }
-
-        timeSpeed -= Time.deltaTime;
 
 
 
@@ -52,7 +51,7 @@ public class Road : MonoBehaviour {
 
                 // From 2, draining at 1.2 per second, the boost ends after about 1.58 seconds.
                 MoveTimer -= 1.2f * Time.deltaTime;
-                timeSpeed = 0.3f;
+                timeSpeed = Time.time + 0.3f;
 
             }
         }

@@ -54,6 +54,7 @@ namespace UnityEngine
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
         public static float Sign(float f) => f >= 0 ? 1 : -1;
+        public static float Min(float a, float b) => MathF.Min(a, b);
     }
 
     public static class Random

@@ -157,6 +157,19 @@ public class RunTests
         Game.Do("frames 25");
         Assert.True(coin == null);
         Assert.Equal(1, Game.Pref("MONEY_NUOVO"));
+        // A coin that meets the magnet seconds after it spawned homes in without passing the player.
+        Game.Do("put coin");
+        coin = GameObject.FindGameObjectsWithTag("Money").Last();
+        coin.transform.position += new Vector3(0, 20, 0);
+        Game.Do("seconds 2");
+        coin.transform.position = Game.Player.transform.position + new Vector3(0, 3, 1);
+        for (int i = 0; i < 10; i++)
+        {
+            Game.Do("frames 1");
+            Assert.True(coin == null || coin.transform.position.y >= Game.Player.transform.position.y);
+        }
+        Game.Do("frames 20");
+        Assert.True(coin == null);
         Game.Do("seconds 15");
         Assert.True(magnet == null);
         Assert.Equal(0, Game.Pref("Magnet"));

@@ -88,6 +88,12 @@ public class ShopAndControllerTests
         Game.Do("release");
         Game.Lose();
         Assert.Equal(1, Game.Pref("CurrentScore"));
+
+        // A fall ends the run once: one death effect, however many frozen frames follow.
+        Game.Do("click MenuSconfitta.Ricomincia", "click LoadMMO.open_GAME", "frames 5");
+        Game.Player.transform.position = new Vector3(0, -15, 0);
+        Game.Do("frames 10");
+        Assert.Single(Engine.Objects, g => g.name == "DeathFX(Clone)");
     }
 
     [Fact]
@@ -131,12 +137,16 @@ public class ShopAndControllerTests
         Assert.NotNull(Game.Find("Block(Clone)"));
         Game.Do("frames 2");
         Assert.Null(Game.Find("Block(Clone)"));
-        // The start road scrolls away under the player, who falls.
+        // A hold from the start road speeds every road piece alike, not only the one touched.
+        Game.Do("seconds 1");
         var start = Game.Find("StartRoad").transform;
-        float z = start.position.z;
-        Game.Do("frames 10");
+        var road = Game.Find("road(Clone)").transform;
+        float z = start.position.z, roadZ = road.position.z;
+        Game.Do("hold", "frames 20");
         Assert.True(start.position.z < z - 2);
-        Game.Do("seconds 4");
+        Assert.InRange(z - start.position.z - (roadZ - road.position.z), -0.1f, 0.1f);
+        // The start road scrolls away under the player, who falls.
+        Game.Do("release", "seconds 4");
         Assert.Equal(2, Engine.scene);
     }
 }
