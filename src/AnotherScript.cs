@@ -7,7 +7,7 @@ public class AnotherScript : MonoBehaviour {
 
 
 
-    void start()
+    void Start()
     {
         Multipler = 1; 
         moneycount = 0;

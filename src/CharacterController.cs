@@ -184,8 +184,8 @@ public class CharacterController : MonoBehaviour
         RaycastHit hit;
         if (Physics.Raycast(GroundCheck, out hit))
         {
-            // This acts only on the first grounded frame after being airborne.
-            if (hit.distance < hoverHeight && isWalking == false)
+            // This acts only on the first grounded frame after being airborne, not on a take-off.
+            if (hit.distance < hoverHeight && isWalking == false && rb.velocity.y <= 0)
             {
                 JumpTimer = 0.5f;
                 audioW.Play();

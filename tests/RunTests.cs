@@ -59,12 +59,12 @@ public class RunTests
         var player = Game.Player.transform;
         var thrust = player.GetChild(1).GetChild(0).GetChild(0).GetComponent<ParticleSystem>();
         float ground = player.position.y;
-        // The first held frame still counts as a landing, so nine of the ten frames drain.
+        // All ten held frames drain: a take-off is no landing.
         Game.Do("hold", "frames 9");
         Assert.True(player.position.y > ground + 1);
         Assert.True(thrust.isPlaying);
         string shown = Game.Do("release", "show");
-        Assert.Contains("JumpBar (0, 0, 0) size 0.64", shown);
+        Assert.Contains("JumpBar (0, 0, 0) size 0.6" + System.Environment.NewLine, shown);
         Assert.Contains("Handle (0, 0, 0) RGBA(1, 0, 0, 1)", shown);
         Assert.False(thrust.isPlaying);
         float y = player.position.y;
