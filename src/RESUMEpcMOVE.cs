@@ -138,9 +138,9 @@ public class RESUMEpcMOVE : MonoBehaviour {
             if (Input.GetMouseButton(0))
             {
 
-                // A fixed step per frame, so the climb rate follows the frame rate. At 45 fps it
-                // is about 28.6 units per second.
-                transform.localPosition += new Vector3(0, 0.635f, 0);
+                // 0.635 a frame at the 45 fps target, scaled by frame time, so the climb rate is
+                // about 28.6 units per second at any frame rate.
+                transform.localPosition += new Vector3(0, 0.635f * 45 * Time.deltaTime, 0);
                 rb.AddForce(transform.up * 15);
                 AnimTimer = 0;
 

@@ -103,9 +103,9 @@ public class STOPpcMOVE : MonoBehaviour
         {
             if (Input.GetMouseButton(0))
             {
-                // This lift is per frame, not per second, so the height gained per second of hold
-                // follows the frame rate.
-                transform.localPosition += new Vector3(0, 0.575f, 0);
+                // 0.575 a frame at the 45 fps target, scaled by frame time, so the height gained
+                // per second of hold is the same at any frame rate.
+                transform.localPosition += new Vector3(0, 0.575f * 45 * Time.deltaTime, 0);
 
                 rb.AddForce(transform.up * 15);
                 AnimTimer = 0;
