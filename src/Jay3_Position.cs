@@ -30,7 +30,7 @@ public class Jay3_Position : MonoBehaviour
             if (JAY_YELLOW_BUY <= 0)
             {
                 locked.transform.localPosition = new Vector3(200f, -191f, 0);
-                Moneylocked.transform.localPosition = new Vector3(00, 94, 0);
+                Moneylocked.transform.localPosition = new Vector3(0, 94, 0);
             }
             else
             {

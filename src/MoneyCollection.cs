@@ -33,7 +33,7 @@ public class MoneyCollection : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         // Shows the saved total, re-read every frame.
-        Soldi = (PlayerPrefs.GetInt("Money"));
+        Soldi = PlayerPrefs.GetInt("Money");
         text.text =  "" + Soldi;
     }
 }

@@ -27,8 +27,8 @@ public class STOPpcMOVE : MonoBehaviour
         // the 45 fps cap.
         QualitySettings.vSyncCount = 0;
         Application.targetFrameRate = 45;
-        AudioSource Asource = GetComponent<AudioSource>();
-        AudioSource Asource2 = GetComponent<AudioSource>();
+        GetComponent<AudioSource>();
+        GetComponent<AudioSource>();
     }
 
 

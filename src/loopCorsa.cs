@@ -43,8 +43,7 @@ public class loopCorsa : MonoBehaviour
         ilands = new List<GameObject>();
         for (int i = 0; i < pooledAmount; i++)
         {
-            GameObject ifroad;
-            ifroad = (GameObject)Instantiate(road2);
+            GameObject ifroad = Instantiate(road2);
             ifroad.SetActive(false);
             ilands.Add(ifroad);
         }

@@ -28,7 +28,7 @@ public class punteggio : MonoBehaviour
         score = 0;
         // On the game-over screen, or on resume, the saved score is shown and submitted. Otherwise
         // the display starts at 0.
-        if (isGameOver || PlayerPrefs.GetInt("Resume") == 1f) {
+        if (isGameOver || PlayerPrefs.GetInt("Resume") == 1) {
         
             score = PlayerPrefs.GetInt("CurrentScore");
             text.text = $"{score}";
