@@ -49,7 +49,7 @@ public class CharacterController : MonoBehaviour
 
     private bool MouseUp;
 
-    Vector3 V = new Vector3(0, 0.3f, 0);
+    Vector3 GroundRayOffset = new Vector3(0, 0.3f, 0);
 
     private bool fall;
 
@@ -179,7 +179,7 @@ public class CharacterController : MonoBehaviour
     void GroundCheck()
     { 
         // The ray starts 0.3 above the pivot, so a hit under 0.55 means ground within 0.25 below.
-        Ray GroundCheck = new Ray(transform.position + V, -Vector3.up);
+        Ray GroundCheck = new Ray(transform.position + GroundRayOffset, -Vector3.up);
         Debug.DrawRay(transform.position, -Vector3.up, Color.green);
         RaycastHit hit;
         if (Physics.Raycast(GroundCheck, out hit))
